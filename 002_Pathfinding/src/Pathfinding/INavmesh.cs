@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+namespace Pathfinding
+{
+	/// <summary>
+	/// Nodes are passed one at a time to the callback rather than returned as a collection.
+	/// </summary>
+	public interface INavmesh
+	{
+		void GetNodes (Action<GraphNode> del);
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Pathfinding
+{
+	/// <summary>
+	/// Callback receiving scan progress.
+	/// </summary>
+	public delegate void OnScanStatus (Progress progress);
+}

@@ -1,0 +1,20 @@
+using Pathfinding;
+
+
+using Pathfinding.RVO;
+using System.Runtime.CompilerServices;
+
+
+namespace Pathfinding.RVO
+{
+	/// <summary>
+	/// XZ suits ground movement in 3D, and XY suits 2D scenes.
+	/// </summary>
+	public enum MovementPlane
+	{
+
+		XZ,
+
+		XY
+	}
+}

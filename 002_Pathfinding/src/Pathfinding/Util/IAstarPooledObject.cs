@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+
+namespace Pathfinding.Util
+{
+	/// <summary>
+	/// Called when the object goes back into a pool.
+	/// </summary>
+	public interface IAstarPooledObject
+	{
+
+		void OnEnterPool();
+	}
+}

@@ -1,0 +1,17 @@
+using Pathfinding;
+using Pathfinding.Util;
+using UnityEngine;
+
+namespace Pathfinding.Voxels
+{
+	/// <summary>
+	/// tris holds indices into verts, not positions.
+	/// </summary>
+	public struct VoxelMesh
+	{
+		public Int3[] verts;
+		public int[] tris;
+
+		public int[] areas;
+	}
+}
