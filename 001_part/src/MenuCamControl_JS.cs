@@ -4,6 +4,12 @@ using UnityEngine;
 [Serializable]
 public partial class MenuCamControl_JS : MonoBehaviour
 {
+	public float speedFactor;
+	public float zoomFactor;
+	public Transform currentMount;
+	public Camera cameraComponent;
+	private Vector3 lastPosition;
+
 	public MenuCamControl_JS() {
 		this.speedFactor = 0.1f;
 		this.zoomFactor = 1f;
@@ -16,8 +22,8 @@ public partial class MenuCamControl_JS : MonoBehaviour
 		this.transform.position = Vector3.Lerp(this.transform.position, this.currentMount.position, 0.1f);
 		this.transform.rotation = Quaternion.Slerp(this.transform.rotation, this.currentMount.rotation, this.speedFactor);
 		float currentSpeed = Vector3.Magnitude(this.transform.position - this.lastPosition);
-		// At rest, with the default zoomFactor of 1, this gives 61; faster frames widen it.
-		this.cameraComponent.fieldOfView = 60 + currentSpeed + this.zoomFactor;
+		// At rest this gives 60; faster frames widen it by zoomFactor per unit moved.
+		this.cameraComponent.fieldOfView = 60 + currentSpeed * this.zoomFactor;
 		// Stored only after the speed is measured, so the next frame compares against this frame's
 		// position.
 		this.lastPosition = this.transform.position;

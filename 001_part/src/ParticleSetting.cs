@@ -4,6 +4,13 @@ using UnityEngine;
 [Serializable]
 public partial class ParticleSetting : MonoBehaviour
 {
+	public float LightIntensityMult;
+	public float LifeTime;
+	public Vector3 PositionOffset;
+	public bool RandomRotation;
+	public GameObject SpawnEnd;
+	private float timetemp;
+
 	public ParticleSetting() {
 		// A negative multiplier dims the light each second; with the default -0.5 and a LifeTime
 		// of 1, intensity falls by about 0.5 before removal.

@@ -42,9 +42,7 @@ public class Manager : MonoBehaviour
         if (PlayerPrefs.GetInt("VariableTest") == 0)
         {
             PlayerPrefs.SetInt("coinPlayer", coinPlayer);
-            // Stored as a float here, but Start and Update read this key with GetInt, which gets
-            // the default 0 for a key saved with a different type.
-            PlayerPrefs.SetFloat("bestDistancePlayer", bestDistancePlayer);
+            PlayerPrefs.SetInt("bestDistancePlayer", bestDistancePlayer);
             PlayerPrefs.SetInt("gems", gems);
             //------------------------------------------------
             PlayerPrefs.SetInt("weldMask", 0);
@@ -259,7 +257,7 @@ public class Manager : MonoBehaviour
     //---------------------------------------------------------------------------
     public void Add3000()
     {
-        int coinAmount = 2000;
+        int coinAmount = 3000;
         int gemsAmount = 10;
         gems += gemsAmount;
         coinPlayer += coinAmount;

@@ -159,9 +159,9 @@ public class panelManager : MonoBehaviour {
 
         for (int i = 0; i < StreetWarButton.Length; i++)
         {
-            // StreetWar buttons follow privateUnlock progress and need both trumpMask and KLA to
+            // StreetWar buttons follow moneyUnlock progress and need both trumpMask and KLA to
             // equal 1.
-            if (PlayerPrefs.GetInt("privateUnlock") + 1 > i&& PlayerPrefs.GetInt("trumpMask") == 1  &&PlayerPrefs.GetInt("KLA") ==1 )
+            if (PlayerPrefs.GetInt("moneyUnlock") + 1 > i&& PlayerPrefs.GetInt("trumpMask") == 1  &&PlayerPrefs.GetInt("KLA") ==1 )
             {
                 StreetWarButton[i].interactable = true;
             }
