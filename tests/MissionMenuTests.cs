@@ -2,13 +2,10 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 public class MissionMenuTests : Play
 {
-    static GameObject[] Objects(string name, int count) => Enumerable.Range(0, count).Select(i => Make(name + i)).ToArray();
-
-    static Button[] Buttons(string name) => Enumerable.Range(0, 3).Select(i => Add<Button>(name + i)).ToArray();
-
     static bool[] Active(GameObject[] objects) => objects.Select(o => o.active).ToArray();
 
     static bool[] Enabled(Button[] buttons) => buttons.Select(b => b.interactable).ToArray();
@@ -16,22 +13,14 @@ public class MissionMenuTests : Play
     [Fact]
     public void StoredIndexesChooseWhatShowsAndEachButtonGroupFollowsItsOwnProgress()
     {
-        foreach (var (key, value) in new[] { ("panel", 1), ("GangMission", 1), ("StreetWar", 2), ("level", 1), ("moneyUnlock", 1), ("trumpMask", 1), ("KLA", 1) })
+        foreach (var (key, value) in new[] { ("panel", 1), ("GangMission", 1), ("StreetWar", 1), ("level", 1), ("moneyUnlock", 1), ("trumpMask", 1), ("KLA", 1) })
             PlayerPrefs.SetInt(key, value);
-        var menu = Add<panelManager>("menu");
-        menu.panel = Objects("panel", 3);
-        menu.GangMission = Objects("gang", 2);
-        menu.Private = Objects("private", 2);
-        menu.StreetWar = Objects("street", 3);
-        menu.GangMissionButton = Buttons("gangButton");
-        menu.PrivateButton = Buttons("privateButton");
-        menu.StreetWarButton = Buttons("streetButton");
-        menu.bankMission = Buttons("bankButton");
+        var menu = MissionMenu();
         Frames(1);
         Assert.Equal(new[] { false, true, false }, Active(menu.panel));
         Assert.Equal(new[] { false, true }, Active(menu.GangMission));
         Assert.Equal(new[] { true, false }, Active(menu.Private));
-        Assert.Equal(new[] { false, false, true }, Active(menu.StreetWar));
+        Assert.Equal(new[] { false, true }, Active(menu.StreetWar));
         Assert.Equal(new[] { true, true, false }, Enabled(menu.GangMissionButton));
         Assert.Equal(new[] { false, false, false }, Enabled(menu.PrivateButton));
         Assert.Equal(new[] { true, true, false }, Enabled(menu.StreetWarButton));
@@ -42,7 +31,7 @@ public class MissionMenuTests : Play
         PlayerPrefs.SetInt("bankUnlock", 2);
         menu.panel[1].SetActive(false);
         menu.panel[2].SetActive(true);
-        menu.StreetWar[2].SetActive(false);
+        menu.StreetWar[1].SetActive(false);
         menu.StreetWar[0].SetActive(true);
         Frames(1);
         Assert.Equal((2, 0), (PlayerPrefs.GetInt("panel"), PlayerPrefs.GetInt("StreetWar")));

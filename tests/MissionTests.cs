@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 public class MissionTests : Play
 {
@@ -83,11 +84,8 @@ public class MissionTests : Play
             PlayerPrefs.SetInt(key, value);
         var score = Add<ScoreManager>("score");
         (score.Score, score.BestDistance) = (60, distance);
-        var panel = Add<PanelFinishMission>("finish", false);
+        var panel = Wire(Add<PanelFinishMission>("finish", false));
         panel.sceaneNumber = 2;
-        foreach (var field in typeof(PanelFinishMission).GetFields())
-            if (field.FieldType == typeof(Text))
-                field.SetValue(panel, Add<Text>(field.Name));
         var loaded = false;
         SceneManager.Register(2, () => loaded = true);
         Frames(1);

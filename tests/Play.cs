@@ -3,6 +3,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 // The engine's objects, Time and PlayerPrefs are shared, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,15 +19,6 @@ public abstract class Play
         PlayerLoop.Reset();
         PlayerPrefs.DeleteAll();
     }
-
-    protected static GameObject Make(string name, bool active = true)
-    {
-        var gameObject = new GameObject(name);
-        gameObject.SetActive(active);
-        return gameObject;
-    }
-
-    protected static T Add<T>(string name, bool active = true) where T : Component, new() => Make(name, active).AddComponent<T>();
 
     protected static void Frames(int count, float deltaTime = 0.1f)
     {

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 public class ShopTests : Play
 {
@@ -18,13 +19,7 @@ public class ShopTests : Play
     Manager Launch()
     {
         PlayerLoop.Reset();
-        manager = Add<Manager>("shop");
-        foreach (var field in typeof(Manager).GetFields())
-            if (field.FieldType == typeof(GameObject))
-                field.SetValue(manager, Make(field.Name));
-            else if (field.FieldType == typeof(Text))
-                field.SetValue(manager, Add<Text>(field.Name));
-        return manager;
+        return manager = Wire(Add<Manager>("shop"));
     }
 
     string[] Shown => new[] { manager.coinText.text, manager.gemsText.text, manager.bestDistanceText.text };

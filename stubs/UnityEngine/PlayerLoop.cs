@@ -13,12 +13,27 @@ namespace UnityEngine
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 
 		// Awake for each component of an active object, then Start before a component's first
-		// Update, then Update; then the pending destroys and scene load; then Time advances.
+		// Update, then Update; an object shown meanwhile joins in with its Awake and Start. Then the
+		// pending destroys and scene load; then Time advances.
 		public static void RunFrame(float deltaTime)
 		{
 			if (!Application.isPlaying)
 				return;
 			Time.deltaTime = deltaTime;
+			Begin();
+			foreach (var component in Live().Where(c => c.started))
+				if (component.gameObject.active)
+					Call(component, "Update");
+			Begin();
+			foreach (var obj in pendingDestroy)
+				Unload(obj as GameObject);
+			pendingDestroy.Clear();
+			SceneManager.LoadPending();
+			Time.time += deltaTime;
+		}
+
+		static void Begin()
+		{
 			for (var woken = true; woken;) {
 				woken = false;
 				foreach (var component in Live().Where(c => !c.awoken)) {
@@ -30,14 +45,6 @@ namespace UnityEngine
 				component.started = true;
 				Call(component, "Start");
 			}
-			foreach (var component in Live().Where(c => c.started))
-				if (component.gameObject.active)
-					Call(component, "Update");
-			foreach (var obj in pendingDestroy)
-				Unload(obj as GameObject);
-			pendingDestroy.Clear();
-			SceneManager.LoadPending();
-			Time.time += deltaTime;
 		}
 
 		// A new play: no objects, time 0, playing.
