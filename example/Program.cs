@@ -197,12 +197,8 @@ public static class Program
             {
                 var index = i == 0 ? "" : i.ToString();
                 typeof(Mission).GetField("ally" + index).SetValue(mission, Make(slot.name + ".ally" + i, false));
-                if (i >= enemies)
-                    continue;
-                var enemy = Make(slot.name + ".enemy" + i, false);
-                enemy.tag = "enemy";
-                enemy.AddComponent<Collider>();
-                typeof(Mission).GetField("enemy" + index).SetValue(mission, enemy);
+                if (i < enemies)
+                    typeof(Mission).GetField("enemy" + index).SetValue(mission, Enemy(slot.name + ".enemy" + i));
             }
         }
         var score = Add<ScoreManager>("ScoreManager");

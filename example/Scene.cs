@@ -17,6 +17,17 @@ public static class Scene
 
     public static T Add<T>(string name, bool active = true) where T : Component, new() => Make(name, active).AddComponent<T>();
 
+    /// <summary>
+    /// An enemy, hidden until its mission starts: tagged "enemy", with a Collider.
+    /// </summary>
+    public static GameObject Enemy(string name)
+    {
+        var enemy = Make(name, false);
+        enemy.tag = "enemy";
+        enemy.AddComponent<Collider>();
+        return enemy;
+    }
+
     static GameObject[] Row(string name, int count) => Enumerable.Range(0, count).Select(i => Make(name + i)).ToArray();
 
     static Button[] Buttons(string name) => Enumerable.Range(0, 3).Select(i => Add<Button>(name + i)).ToArray();

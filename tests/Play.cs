@@ -70,12 +70,4 @@ public abstract class Play
         Add<AdManager>("ads");
         return mission;
     }
-
-    static GameObject Enemy(string name)
-    {
-        var enemy = Make(name, false);
-        enemy.tag = "enemy";
-        enemy.AddComponent<Collider>();
-        return enemy;
-    }
 }

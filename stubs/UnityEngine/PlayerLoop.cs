@@ -21,7 +21,7 @@ namespace UnityEngine
 				return;
 			Time.deltaTime = deltaTime;
 			Begin();
-			foreach (var component in Live().Where(c => c.started))
+			foreach (var component in Live())
 				if (component.gameObject.active)
 					Call(component, "Update");
 			Begin();
