@@ -60,6 +60,7 @@ public class MissionTests : Play
     public void AKilledAllyOrAnEnemyInTheZoneLosesTheMission()
     {
         var mission = BuildMission(Make("mission"), 30);
+        mission.ally6 = null;
         var zone = Add<OnTrigger>("zone");
         Frames(1);
         mission.startMission();
@@ -70,9 +71,9 @@ public class MissionTests : Play
 
         mission.damageManager.hp = 100;
         Object.Destroy(mission.ally3);
-        var log = Log(() => Frames(2));
+        var log = Log(() => Frames(3));
         Assert.Equal(("you kill false target !!", 0), (mission.gameOverText.text, mission.damageManager.hp));
-        Assert.Contains("interstitial", log);
+        Assert.Single(log.Split('\n'), line => line.Contains("interstitial"));
     }
 
     [Theory]

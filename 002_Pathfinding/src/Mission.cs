@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
 /// Runs one mission. Success comes when every enemy slot is empty or destroyed. Failure comes when
-/// any ally slot is, when time runs out, or when YouLose is called.
+/// an ally that the scene held is destroyed, when time runs out, or when YouLose is called.
 /// </summary>
 public class Mission : MonoBehaviour {
     public Transform position1;
@@ -44,6 +44,8 @@ public class Mission : MonoBehaviour {
     private AdManager adManager;
     private ScoreManager scoreManager;
     private bool executionbool=false;
+    private GameObject[] allies;
+    private bool allyKilled=false;
 	public int coin;
 	public int gem;
     private int coinPlayer;
@@ -93,6 +95,8 @@ public class Mission : MonoBehaviour {
         textTarget.text = Target;
         playerHUD = FindObjectOfType<PlayerHUD>();
         adManager = FindObjectOfType<AdManager>();
+        // Only the ally slots that hold an object at scene start are watched; empty ones are unused.
+        allies = System.Array.FindAll(new[] { ally, ally1, ally2, ally3, ally4, ally5, ally6 }, a => a);
 
     }
 
@@ -162,10 +166,10 @@ public class Mission : MonoBehaviour {
             }
         }
 
-        // Every ally slot must hold a live object. There is no once-guard here, so hp is set and
-        // an interstitial is requested on every frame this holds.
-        if (!ally || !ally1 || !ally2 || !ally3 || !ally4 || !ally5 || !ally6)
+        // A destroyed watched ally fails the mission, once.
+        if (!allyKilled && System.Array.Exists(allies, a => !a))
         {
+            allyKilled = true;
             timeActive = false;
             gameOverText.text = "you kill false target !!";
             Debug.Log("hp0");
