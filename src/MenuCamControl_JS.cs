@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class MenuCamControl_JS : MonoBehaviour
+public class MenuCamControl_JS : MonoBehaviour
 {
 	public float speedFactor;
 	public float zoomFactor;

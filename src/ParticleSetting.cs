@@ -2,14 +2,14 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class ParticleSetting : MonoBehaviour
+public class ParticleSetting : MonoBehaviour
 {
 	public float LightIntensityMult;
 	public float LifeTime;
 	public Vector3 PositionOffset;
 	public bool RandomRotation;
 	public GameObject SpawnEnd;
-	private float timetemp;
+	private float startTime;
 
 	public ParticleSetting() {
 		// A negative multiplier dims the light each second; with the default -0.5 and a LifeTime
@@ -19,7 +19,7 @@ public partial class ParticleSetting : MonoBehaviour
 	}
 
 	public virtual void Start() {
-		this.timetemp = Time.time;
+		this.startTime = Time.time;
 		this.gameObject.transform.position = this.gameObject.transform.position + this.PositionOffset;
 		if (this.RandomRotation) {
 			Quaternion rotation = this.gameObject.transform.rotation;
@@ -37,16 +37,16 @@ public partial class ParticleSetting : MonoBehaviour
 	public virtual void Update() {
 		// Once LifeTime seconds have passed since Start, the optional follow-up object spawns at
 		// the current pose, then this object is removed.
-		if (!(Time.time <= this.timetemp + this.LifeTime)) {
-			if (this.SpawnEnd ? true : false) {
-				GameObject gameObject = UnityEngine.Object.Instantiate(this.SpawnEnd, this.transform.position, this.transform.rotation);
+		if (Time.time > this.startTime + this.LifeTime) {
+			if (this.SpawnEnd) {
+				UnityEngine.Object.Instantiate(this.SpawnEnd, this.transform.position, this.transform.rotation);
 			}
 
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 
 		// Destroy takes effect at frame end, so this dimming still runs on the final frame.
-		if (this.gameObject.GetComponent<Light>() ? true : false) this.GetComponent<Light>().intensity = this.GetComponent<Light>()
+		if (this.gameObject.GetComponent<Light>()) this.GetComponent<Light>().intensity = this.GetComponent<Light>()
 		.intensity + this.LightIntensityMult * Time.deltaTime;
 	}
 
