@@ -31,7 +31,7 @@ public class ManagerMission : MonoBehaviour
     public GameObject mision19;
     public GameObject mision20;
 
-    Mission startMission;
+    Mission mission;
 
 
 
@@ -148,8 +148,8 @@ public class ManagerMission : MonoBehaviour
     void Start()
     {
         // FindObjectOfType returns only an active object, so this relies on Awake having enabled a
-        // mission that carries a Mission component; otherwise startMission is null.
-        startMission = FindObjectOfType<Mission>();
+        // mission that carries a Mission component; otherwise mission is null.
+        mission = FindObjectOfType<Mission>();
     }
 
     // Update is called once per frame
@@ -169,6 +169,6 @@ public class ManagerMission : MonoBehaviour
     /// </summary>
     public void strartMission()
     {
-        startMission.startMission();
+        mission.startMission();
     }
 }
