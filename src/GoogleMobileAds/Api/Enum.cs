@@ -1,5 +1,3 @@
-using GoogleMobileAds.Common;
-
 namespace GoogleMobileAds.Api
 {
     /// <summary>

@@ -1,10 +1,3 @@
-using Pathfinding;
-
-
-using Pathfinding.RVO;
-using System.Runtime.CompilerServices;
-
-
 namespace Pathfinding.RVO
 {
 	/// <summary>

@@ -1,6 +1,3 @@
-using Pathfinding.Util;
-using Pathfinding.RVO;
-
 namespace Pathfinding.Util
 {
 	/// <summary>

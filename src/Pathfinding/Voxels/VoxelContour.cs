@@ -1,5 +1,3 @@
-using Pathfinding.Util;
-
 namespace Pathfinding.Voxels
 {
 

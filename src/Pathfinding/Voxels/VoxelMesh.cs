@@ -1,7 +1,3 @@
-using Pathfinding;
-using Pathfinding.Util;
-using UnityEngine;
-
 namespace Pathfinding.Voxels
 {
 	/// <summary>
