@@ -9,7 +9,7 @@ using static Scene;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts a new play on empty PlayerPrefs, builds the objects its job needs and runs
+/// Each test starts a new play on empty PlayerPrefs, builds the objects it needs and runs
 /// frames through the engine stand-in's player loop.
 /// </summary>
 public abstract class Play

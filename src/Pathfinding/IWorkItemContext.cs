@@ -1,7 +1,7 @@
 namespace Pathfinding
 {
 	/// <summary>
-	/// The only way work items reach flood fill through this context.
+	/// Lets work items queue a flood fill, or make sure the current one is valid.
 	/// </summary>
 	public interface IWorkItemContext
 	{

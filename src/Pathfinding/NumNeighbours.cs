@@ -1,7 +1,7 @@
 namespace Pathfinding
 {
 	/// <summary>
-	/// Six is declared last, so its value is 2, below Eight's 1 in count but not in order.
+	/// Six is declared last, so its value is 2, above Eight's 1 though it has fewer neighbours.
 	/// </summary>
 	public enum NumNeighbours
 	{
